@@ -35,3 +35,16 @@ public class Enums
     }
 
 }
+
+public enum typetoogle
+{
+    Cabine,
+    World
+}
+
+public enum ToogleStatus
+{
+    selectable,
+    selected,
+    @lock
+}
