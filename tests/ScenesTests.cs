@@ -50,6 +50,19 @@ public class ScenesTests
             "opens this is URL on Priv police", "quits" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
     }
 
+    [Fact]
+    public void LoadingScreenFillsTheBarOverSeveralFramesThenAsksForMainscene()
+    {
+        var loading = Make<SceneLoading>("Loading");
+        loading.loadingBar = Make<Image>("Bar");
+        loading.gameObject.SendMessage("Start");
+        Assert.Null(SceneManager.requested);
+        while (MonoBehaviour.NextFrame())
+            Assert.True(loading.loadingBar.fillAmount < 1f);
+        Assert.Equal("mainscene", SceneManager.requested);
+        Assert.Equal(0.75f, loading.loadingBar.fillAmount);
+    }
+
     // A chooser group as a scene holds it: items 0, 1 and 2, with 2 locked in the Inspector.
     static Selector[] Group<T>(typetoogle type) where T : Component, new()
     {
