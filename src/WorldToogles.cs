@@ -10,9 +10,7 @@ public class WorldToogles : MonoBehaviour
         inst = this;
     }
 
-    /// <summary>
-    /// Records the chosen world and shows it selected; the others clear and keep their lock.
-    /// </summary>
+    // As CabineToogles, for the world.
     public void SetNumber(int number)
     {
         GlobalObserver.inst.WorldNumber = number;

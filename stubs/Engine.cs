@@ -14,15 +14,9 @@ namespace UnityEngine
         public bool activeSelf = true;
         readonly List<Component> components = new List<Component>();
 
-        public GameObject(string name = "GameObject")
-        {
-            this.name = name;
-        }
+        public GameObject(string name = "GameObject") => this.name = name;
 
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -31,10 +25,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         // Calls the method of that name, private or not, on each component; a method that returns
         // IEnumerator runs as a coroutine, as the engine does with Start.
@@ -53,10 +44,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
 
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class MonoBehaviour : Component
@@ -134,10 +122,7 @@ namespace UnityEngine
     {
         static readonly System.Random random = new System.Random();
 
-        public static int Range(int min, int max)
-        {
-            return random.Next(min, max);
-        }
+        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public static class PlayerPrefs
@@ -200,10 +185,7 @@ namespace UnityEngine.SceneManagement
         // The scene asked for (a build index or a name); the host switches to it after the frame.
         public static object requested;
 
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            requested = sceneBuildIndex;
-        }
+        public static void LoadScene(int sceneBuildIndex) => requested = sceneBuildIndex;
 
         // Loads over several frames; the scene is asked for once the load is done.
         public static AsyncOperation LoadSceneAsync(string sceneName)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -8,6 +9,7 @@ using Xunit;
 // The scripts share the engine's static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// The scenes as the example builds them for the engine.
 public class ScenesTests
 {
     public ScenesTests()
@@ -18,9 +20,14 @@ public class ScenesTests
         GlobalObserver.inst = new GlobalObserver();
     }
 
-    static T Make<T>(string name) where T : Component, new()
+    static T Find<T>(string name) where T : Component
     {
-        return new GameObject(name).AddComponent<T>();
+        return Program.scene.First(o => o.name == name).GetComponent<T>();
+    }
+
+    static void Click(string name)
+    {
+        Find<Button>(name).onClick.Invoke();
     }
 
     [Fact]
@@ -28,61 +35,35 @@ public class ScenesTests
     {
         var output = new StringWriter();
         Console.SetOut(output);
-        var menu = Make<MainMenuControll>("Menu");
-        menu._Do = Make<Button>("Do");
-        menu._More = Make<Button>("More");
-        menu._PrivPolice = Make<Button>("PrivPolice");
-        menu.gameObject.SendMessage("Start");
+        Program.Load(0);
         Assert.Equal(-1, Screen.sleepTimeout);
 
-        menu._Do.onClick.Invoke();
+        Click("Do");
         Assert.Equal(1, SceneManager.requested);
-        menu._More.onClick.Invoke();
-        menu._PrivPolice.onClick.Invoke();
+        Click("More");
+        Click("PrivPolice");
 
+        var menu = Find<MainMenuControll>("Menu").gameObject;
         Input.released = KeyCode.None;
-        menu.gameObject.SendMessage("Update");
+        menu.SendMessage("Update");
         Assert.False(Application.quitRequested);
         Input.released = KeyCode.Escape;
-        menu.gameObject.SendMessage("Update");
+        menu.SendMessage("Update");
         Assert.True(Application.quitRequested);
-        Assert.Equal(new[] { "asks the player for WebCam", "an ad would show at scene loading", "opens market://search?q=pub:",
-            "opens this is URL on Priv police", "quits" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        Assert.Equal("scene 0\nasks the player for WebCam\nan ad would show at scene loading\nopens market://search?q=pub:\n"
+            + "opens this is URL on Priv police\nquits\n", output.ToString());
     }
 
     [Fact]
     public void LoadingScreenFillsTheBarOverSeveralFramesThenAsksForMainscene()
     {
-        var loading = Make<SceneLoading>("Loading");
-        loading.loadingBar = Make<Image>("Bar");
-        loading.gameObject.SendMessage("Start");
+        Program.Load(1);
+        var bar = Find<Image>("Bar");
         Assert.Null(SceneManager.requested);
         while (MonoBehaviour.NextFrame())
-            Assert.True(loading.loadingBar.fillAmount < 1f);
+            Assert.True(bar.fillAmount < 1f);
         Assert.Equal("mainscene", SceneManager.requested);
-        Assert.Equal(0.75f, loading.loadingBar.fillAmount);
-    }
-
-    // A chooser group as a scene holds it: items 0, 1 and 2, with 2 locked in the Inspector.
-    static Selector[] Group<T>(typetoogle type) where T : Component, new()
-    {
-        var selectors = new Selector[3];
-        for (int i = 0; i < 3; i++)
-        {
-            var selector = Make<Button>(type + i.ToString()).gameObject.AddComponent<Selector>();
-            selector.thisType = type;
-            selector.number = i;
-            selector.SelectedObject = new GameObject();
-            selector.LockObject = new GameObject();
-            selectors[i] = selector;
-        }
-        selectors[2].status = ToogleStatus.@lock;
-        var toogles = Make<T>("Toogles");
-        typeof(T).GetField("selectors").SetValue(toogles, selectors);
-        toogles.gameObject.SendMessage("Awake");
-        foreach (var selector in selectors)
-            selector.gameObject.SendMessage("Awake");
-        return selectors;
+        Assert.Equal(0.75f, bar.fillAmount);
     }
 
     static void AssertStatus(Selector[] selectors, params ToogleStatus[] expected)
@@ -95,43 +76,38 @@ public class ScenesTests
     [Fact]
     public void ClickingAnUnlockedItemRecordsAndSelectsItOnly()
     {
-        var cabins = Group<CabineToogles>(typetoogle.Cabine);
-        cabins[1].GetComponent<Button>().onClick.Invoke();
+        Program.Load("mainscene");
+        Click("Cabine1");
         Assert.Equal(1, GlobalObserver.inst.cabineNumber);
-        AssertStatus(cabins, ToogleStatus.selectable, ToogleStatus.selected, ToogleStatus.@lock);
-
-        var worlds = Group<WorldToogles>(typetoogle.World);
-        worlds[1].GetComponent<Button>().onClick.Invoke();
+        AssertStatus(CabineToogles.inst.selectors, ToogleStatus.selectable, ToogleStatus.selected, ToogleStatus.@lock);
+        Click("World1");
         Assert.Equal(1, GlobalObserver.inst.WorldNumber);
-        AssertStatus(worlds, ToogleStatus.selectable, ToogleStatus.selected, ToogleStatus.@lock);
+        AssertStatus(WorldToogles.inst.selectors, ToogleStatus.selectable, ToogleStatus.selected);
     }
 
     [Fact]
     public void ClickingALockedItemOpensThePopupAndChangesNoChoice()
     {
-        var popup = Make<popup>("Popup");
-        popup.window = new GameObject();
-        popup.window.SetActive(false);
-        popup.message = Make<Text>("Message");
-        popup.gameObject.SendMessage("Awake");
-        var cabins = Group<CabineToogles>(typetoogle.Cabine);
+        Program.Load("mainscene");
         GlobalObserver.inst.cabineNumber = 5;
+        Assert.False(popup.inst.window.activeSelf);
 
-        cabins[2].GetComponent<Button>().onClick.Invoke();
-        Assert.True(popup.window.activeSelf);
-        Assert.Equal("Cabine2", popup.message.text);
+        Click("Cabine2");
+        Assert.True(popup.inst.window.activeSelf);
+        Assert.Equal("Cabine2", popup.inst.message.text);
         Assert.Equal(5, GlobalObserver.inst.cabineNumber);
-        AssertStatus(cabins, ToogleStatus.selected, ToogleStatus.selectable, ToogleStatus.@lock);
+        AssertStatus(CabineToogles.inst.selectors, ToogleStatus.selected, ToogleStatus.selectable, ToogleStatus.@lock);
     }
 
     [Fact]
     public void UnlockerSavesTheInspectorStateOnceThenFollowsTheSave()
     {
-        var cabins = Group<CabineToogles>(typetoogle.Cabine);
-        Assert.Equal(new[] { 1, 1, 0 }, Array.ConvertAll(cabins, s => PlayerPrefs.GetInt(s.gameObject.name)));
-        AssertStatus(cabins, ToogleStatus.selected, ToogleStatus.selectable, ToogleStatus.@lock);
+        Program.Load("mainscene");
+        Assert.Equal(new[] { 1, 1, 0 }, Array.ConvertAll(CabineToogles.inst.selectors, s => PlayerPrefs.GetInt(s.gameObject.name)));
+        AssertStatus(CabineToogles.inst.selectors, ToogleStatus.selected, ToogleStatus.selectable, ToogleStatus.@lock);
 
         PlayerPrefs.SetInt("Cabine1", 0);
-        AssertStatus(Group<CabineToogles>(typetoogle.Cabine), ToogleStatus.selected, ToogleStatus.@lock, ToogleStatus.@lock);
+        Program.Load("mainscene");
+        AssertStatus(CabineToogles.inst.selectors, ToogleStatus.selected, ToogleStatus.@lock, ToogleStatus.@lock);
     }
 }
