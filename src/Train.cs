@@ -1,34 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
 public class Train
 {
-    public Train()
-    {
-    }
-
     /// <summary>
     /// References to one cabin's scene objects and speed slider; this class only holds them and
     /// never creates or destroys any.
     /// </summary>
     public class Cabin
     {
-        public UnityEngine.GameObject cabin;
+        public GameObject cabin;
 
-        public UnityEngine.GameObject emergencyStop;
+        public GameObject emergencyStop;
 
-        public UnityEngine.GameObject beep;
+        public GameObject beep;
 
-        public UnityEngine.GameObject speedArrow;
+        public GameObject speedArrow;
 
-        public UnityEngine.GameObject tahoArrow;
+        public GameObject tahoArrow;
 
-        public UnityEngine.GameObject doors;
+        public GameObject doors;
 
-        public UnityEngine.GameObject lampDoor;
+        public GameObject lampDoor;
 
-        public UnityEngine.GameObject lampStop;
+        public GameObject lampStop;
 
-        public UnityEngine.GameObject lampStation;
+        public GameObject lampStation;
 
-        public UnityEngine.UI.Slider speedSlider;
+        public Slider speedSlider;
     }
 
     /// <summary>
