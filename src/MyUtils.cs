@@ -41,27 +41,23 @@ public static class MyUtils
 
 	public static void ToGray(this Image img,float time)
 	{
-		Color temp = img.color;
 		// Lerp(gray, current, time): 0 gives gray and 1 keeps the current colour. Calling it each
 		// frame with 0.9 moves 10% of the remaining gap toward gray.
-		img.color = Color.Lerp (Color.gray, temp, time);
+		img.color = Color.Lerp (Color.gray, img.color, time);
 	}
 	public static void ToWhite(this Image img,float time)
 	{
-		Color temp = img.color;
-		img.color = Color.Lerp (Color.white, temp, time);
+		img.color = Color.Lerp (Color.white, img.color, time);
 	}
 	public static void ToColor(this Image img, Color color, float time)
 	{
-		Color temp = img.color;
-		img.color = Color.Lerp (color, temp, time);
+		img.color = Color.Lerp (color, img.color, time);
 	}
     public static void SaveBool(string name, bool value)
     {
 
         // PlayerPrefs has no bool type, so the value is stored as 1 or 0.
-        int prefValue = value ? 1 : 0;
-        PlayerPrefs.SetInt(name, prefValue);
+        PlayerPrefs.SetInt(name, value ? 1 : 0);
     }
     public static bool LoadBool(string name)
     {
@@ -74,8 +70,7 @@ public static class MyUtils
         }
         else
         {
-            int prefValue = PlayerPrefs.GetInt(name);
-            return prefValue == 1 ? true : false;
+            return PlayerPrefs.GetInt(name) == 1;
         }
     }
 }

@@ -63,8 +63,7 @@ public class Selector : MonoBehaviour {
         // The saved key is the GameObject name, with 0 meaning locked and 1 unlocked. Renaming the
         // object loses its saved state. On first run the Inspector status is saved instead.
         if (PlayerPrefs.HasKey(this.gameObject.name)){
-            int prefValue = PlayerPrefs.GetInt(this.gameObject.name);
-            locked = prefValue == 0 ? true : false;
+            locked = PlayerPrefs.GetInt(this.gameObject.name) == 0;
         }
         else
             PlayerPrefs.SetInt(this.gameObject.name, locked ? 0 : 1);
