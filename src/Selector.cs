@@ -68,8 +68,8 @@ public class Selector : MonoBehaviour {
         else
             PlayerPrefs.SetInt(this.gameObject.name, locked ? 0 : 1);
         // When unlocked, item number 0 starts selected and every other item starts selectable.
-        ToogleStatus mask = number == 0 ? ToogleStatus.selected : ToogleStatus.selectable;
-        status = locked ? ToogleStatus.@lock : mask;
+        ToogleStatus unlockedStatus = number == 0 ? ToogleStatus.selected : ToogleStatus.selectable;
+        status = locked ? ToogleStatus.@lock : unlockedStatus;
         LockObject.SetActive(locked);
         SelectedObject.SetActive(status == ToogleStatus.selected);
     }
