@@ -15,8 +15,7 @@ public class MainMenuControll : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // -1 equals SleepTimeout.NeverSleep, so the screen stays on while this runs.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Application.RequestUserAuthorization(UserAuthorization.WebCam);
        
         _Do.onClick.AddListener(() =>
