@@ -36,7 +36,7 @@ public class ScenesTests
         var output = new StringWriter();
         Console.SetOut(output);
         Program.Load(0);
-        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+        Assert.Equal(-1, Screen.sleepTimeout);
 
         Click("Do");
         Assert.Equal(1, SceneManager.requested);
